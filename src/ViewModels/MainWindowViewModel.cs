@@ -1,0 +1,9 @@
+namespace TalroFen.ViewModels
+{
+    class MainWindowViewModel
+    {
+        public MainWindowViewModel()
+        { 
+        }
+    }
+}
