@@ -1,0 +1,8 @@
+using System.Windows;
+
+namespace TalroFen
+{
+    public partial class App : Application
+    {
+    }
+}
