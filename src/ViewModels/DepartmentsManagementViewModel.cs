@@ -32,7 +32,7 @@ namespace TalroFen.ViewModels
             // The default view is shared by every binding to Departments, so its current item is
             // the one bound controls see.
             _departmentsCollectionView = CollectionViewSource.GetDefaultView(Departments);
-            _departmentsCollectionView.CurrentChanged += OnEmployeesCollectionViewCurrentChanged;
+            _departmentsCollectionView.CurrentChanged += OnDepartmentsCollectionViewCurrentChanged;
 
             _departmentsManager = new DepartmentsManager(@"Data/departments.xml");
 
@@ -46,7 +46,7 @@ namespace TalroFen.ViewModels
 
         private bool _isEditMode;
 
-        private void OnEmployeesCollectionViewCurrentChanged(object sender, System.EventArgs e)
+        private void OnDepartmentsCollectionViewCurrentChanged(object sender, System.EventArgs e)
         {
             OnPropertyChanged("CurrentDepartment");
             // Edit mode is on exactly while a department is current.
